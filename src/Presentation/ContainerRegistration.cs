@@ -1,0 +1,20 @@
+using Ace.Container;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Ace.Announcements.Presentation
+{
+    /// <summary>
+    /// Registers the schedule announcement service under its alias name with a per-instance
+    /// lifetime.
+    /// </summary>
+    internal static class ContainerRegistration
+    {
+        internal static void RegisterContainerServices(IServiceCollection container)
+        {
+            // The alias name must match the performer name configured for the schedule
+            // announcement action.
+            AliasedContainerExtensions.AddAliasedWithLifetime(container, typeof(AliasedServiceMarker), typeof(AliasedServiceMarker), Exports.CoreScheduleAnnouncementServiceName,
+                LifetimeScopeEnum.Instance);
+        }
+    }
+}
