@@ -1,7 +1,8 @@
 namespace Ace.Announcements.Presentation
 {
     /// <summary>
-    /// Mirrors the string pipeline names but has no main-panel modal member.
+    /// Mirrors the string pipeline names, without the main-panel modal, and names the scheduler
+    /// notifications (present, dismiss, focus) that are queued until a handler is set.
     /// </summary>
     internal enum AnnouncementPresentationKind
     {
@@ -10,6 +11,9 @@ namespace Ace.Announcements.Presentation
         /// </summary>
         Modal = 0,
         ToastOverlay = 1,
-        ToastShunt = 2
+        ToastShunt = 2,
+        Present = 3,
+        Dismiss = 4,
+        Focus = 5
     }
 }

@@ -1,4 +1,4 @@
-namespace Ace.Announcements.Ace.Announcements
+namespace Ace.Announcements
 {
     /// <summary>
     /// Empty type marked as imported, referenced only so the namespace is kept.
