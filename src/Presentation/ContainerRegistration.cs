@@ -13,7 +13,7 @@ namespace Ace.Announcements.Presentation
         {
             // The alias name must match the performer name configured for the schedule
             // announcement action.
-            AliasedContainerExtensions.AddAliasedWithLifetime(container, typeof(AliasedServiceMarker), typeof(AliasedServiceMarker), Exports.CoreScheduleAnnouncementServiceName,
+            AliasedContainerExtensions.AddAliasedWithLifetime(container, typeof(Scheduling.AbstractSchedulerActionService), typeof(Scheduling.ScheduleAnnouncementActionService), Exports.CoreScheduleAnnouncementServiceName,
                 LifetimeScopeEnum.Instance);
         }
     }

@@ -52,8 +52,9 @@ namespace Ace.Announcements.Scheduling
             _model = (AnnouncementModel)GetActionProperty(Exports.CoreActionModelPropertyName);
             if(_model == null)
             {
-                // The model is null here, so the error result is created with a null model.
-                ReportError(AnnouncementErrorCodeEnum.MissingModel);
+                // The model is null here, so the error result is created with a null model and
+                // there is no announcement to clear.
+                SetActionPropertyAndComplete((AnnouncementCompletionResult)_completionFactory.CreateErrorResult(null, AnnouncementErrorCodeEnum.MissingModel));
                 return;
             }
 
