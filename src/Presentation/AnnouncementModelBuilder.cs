@@ -144,9 +144,8 @@ namespace Ace.Announcements.Presentation
 
 		public IAnnouncementModelBuilder WithExternalReference( Guid externalReference )
 		{
-			// Guid.ToString never yields an empty string, so this guard never returns early and an
-			// empty Guid is still assigned.
-			if (String.IsNullOrEmpty( externalReference.ToString() ))
+			// An empty reference leaves the model's own id in place.
+			if (externalReference == Guid.Empty)
 			{
 				return this;
 			}

@@ -30,26 +30,24 @@ namespace Ace.Announcements.Visibility
 
         public void Show()
         {
-            // Without subscribers Show and Hide do nothing, state included, so IsVisible stays
-            // false until someone subscribes.
-            if(_visible || _visibilityChanged == null)
+            // Repeated Show or Hide calls are ignored, so subscribers, if any, hear only actual
+            // transitions.
+            if(_visible)
             {
                 return;
             }
-            // Repeated Show or Hide calls are ignored, so subscribers hear only actual
-            // transitions.
             _visible = true;
-            _visibilityChanged(_layerName, _visible);
+            _visibilityChanged?.Invoke(_layerName, _visible);
         }
 
         public void Hide()
         {
-            if (!_visible || _visibilityChanged == null)
+            if (!_visible)
             {
                 return;
             }
             _visible = false;
-            _visibilityChanged(_layerName, _visible);
+            _visibilityChanged?.Invoke(_layerName, _visible);
         }
 
         public void SubscribeToVisibilityChanges(Action<string, bool> visibilityChanged)

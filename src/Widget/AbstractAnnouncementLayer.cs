@@ -68,19 +68,18 @@ namespace Ace.Announcements.Widget
         {
             // The decorator is disposed before the lifetime manager; either may be null and is
             // then skipped.
-            Cleanup(Decorator);
-            Cleanup(WidgetLifetimeManager);
+            Cleanup(ref _decorator);
+            Cleanup(ref _lifetimeManager);
         }
 
-        private static void Cleanup(IDisposable disposableObject)
+        private static void Cleanup<T>(ref T disposableObject) where T : class, IDisposable
         {
             if(disposableObject == null)
             {
                 return;
             }
             disposableObject.Dispose();
-            // This clears only the local parameter; the fields still reference the disposed
-            // objects.
+            // The field itself is cleared, so the layer no longer hands out the disposed object.
             disposableObject = null;
         }
     }
