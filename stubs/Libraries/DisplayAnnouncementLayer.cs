@@ -24,9 +24,10 @@ namespace Ace.OutsideLibraries
         public static void AttachTo(IServiceProvider services, params string[] pipelineTypes)
         {
             var registry = services.GetRequiredService<IAnnouncementSchedulerRegistry>();
+            var announcementFactory = services.GetRequiredService<IAnnouncementFactory>();
             foreach (var pipelineType in pipelineTypes)
             {
-                var layer = new DisplayAnnouncementLayer(new AnnouncementLayer(pipelineType, pipelineType + "Container"), services.GetRequiredService<IAnnouncementFactory>());
+                var layer = new DisplayAnnouncementLayer(new AnnouncementLayer(pipelineType, pipelineType + "Container"), announcementFactory);
                 registry.GetPipelineScheduler(pipelineType)?.SetHandler(layer);
             }
         }
