@@ -22,18 +22,18 @@ namespace Ace.Announcements.Presentation
 
         private static ActionConfiguration ActionsServiceForScheduleAnnouncement()
         {
-            var actionCache = new ActionConfiguration();
-            actionCache.Name = Exports.CoreScheduleAnnouncementActionName;
+            var actionConfiguration = new ActionConfiguration();
+            actionConfiguration.Name = Exports.CoreScheduleAnnouncementActionName;
             // Performer refers to the aliased service name, so the action is resolved through the
             // alias registered at initialisation.
-            actionCache.Performer = Exports.CoreScheduleAnnouncementServiceName;
-            actionCache.PlatformPerformer = null;
+            actionConfiguration.Performer = Exports.CoreScheduleAnnouncementServiceName;
+            actionConfiguration.PlatformPerformer = null;
             // The action needs the model property; CreateScheduleAnnouncementActionModel always
             // sets it.
-            actionCache.RequiredProperties = new string[] { Exports.CoreActionModelPropertyName };
-            actionCache.Validators = new string[] { };
-            actionCache.DefaultProperties = new Dictionary<string, Object>();
-            return actionCache;
+            actionConfiguration.RequiredProperties = new string[] { Exports.CoreActionModelPropertyName };
+            actionConfiguration.Validators = new string[] { };
+            actionConfiguration.DefaultProperties = new Dictionary<string, Object>();
+            return actionConfiguration;
         }
     }
 }

@@ -82,7 +82,7 @@ namespace Ace.Announcements.Presentation
             {
                 if (_announcementConfigurationSection == null)
                 {
-                    _announcementConfigurationSection = (AnnouncementConfigurationSection)GetConfigurationSection<AnnouncementConfigurationSection>(Exports.AnnouncementConfigurationSectionName);
+                    _announcementConfigurationSection = GetConfigurationSection<AnnouncementConfigurationSection>(Exports.AnnouncementConfigurationSectionName);
                 }
                 return _announcementConfigurationSection;
             }
