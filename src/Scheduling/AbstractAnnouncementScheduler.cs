@@ -178,21 +178,20 @@ namespace Ace.Announcements.Scheduling
             // queued during replay because the handler is set.
             for(int i = 0, length = _notifyHandlerTemporaryStorage.Count; i<length; i++)
             {
-                var notifyTemporaryStorage = _notifyHandlerTemporaryStorage[i];
-                NotifyAnnouncementsInTemporaryStorage(notifyTemporaryStorage);
+                NotifyAnnouncementsInTemporaryStorage(_notifyHandlerTemporaryStorage[i]);
             }
             _notifyHandlerTemporaryStorage.Clear();
         }
 
-        private void NotifyAnnouncementsInTemporaryStorage(PendingNotification notifyTempStorage)
+        private void NotifyAnnouncementsInTemporaryStorage(PendingNotification pendingNotification)
         {
-            if(notifyTempStorage == null)
+            if(pendingNotification == null)
             {
                 return;
             }
 
-            var announcement = notifyTempStorage.Announcement;
-            var type = notifyTempStorage.Kind;
+            var announcement = pendingNotification.Announcement;
+            var type = pendingNotification.Kind;
             if(type == AnnouncementPresentationKind.Present)
             {
                 NotifyAnnouncementReady(announcement);
