@@ -37,13 +37,13 @@ namespace Ace.Announcements.Scheduling
             _requestGuid = Guid.NewGuid();
         }
 
-        public bool Equals(SimpleAnnouncement otherModal)
+        public bool Equals(SimpleAnnouncement otherAnnouncement)
         {
-            if(otherModal != null && Model.Equals(otherModal.Model))
+            if(otherAnnouncement != null && Model.Equals(otherAnnouncement.Model))
             {
                 // Equal only when the models are equal and the request ids match, which in
                 // practice means the same instance.
-                return RequestId.ToString() == otherModal.RequestId.ToString();
+                return RequestId.ToString() == otherAnnouncement.RequestId.ToString();
             }
 
             return false;
